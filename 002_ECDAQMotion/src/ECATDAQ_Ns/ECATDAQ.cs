@@ -35,6 +35,7 @@ namespace ECATDAQ_Ns
 
         //***** Error code *****//
         public const int ECDAQ_NoErr = (0);
+        public enum ECDAQ_ERROR { ECDAQ_SUCCESS = ECDAQ_NoErr };
         /// <summary>
         /// Codes 19 to 50 are unused. Motion-driver codes further down start at 100 or are
         /// negative.
