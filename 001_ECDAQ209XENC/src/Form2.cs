@@ -131,6 +131,7 @@ namespace ECDAQ_209X_ENC
                 lstV_ArrayData.Items[i.ToString("D")].SubItems.Add(""); 
                 lstV_ArrayData.Items[i.ToString("D")].SubItems.Add(""); 
             }
+            lstV_ArrayData.EndUpdate();
             String strVal; 
             ushort wRes = 0; 
             int nCmpData = 0; 

@@ -16,6 +16,8 @@ namespace ECDAQ_209X_ENC
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Report an error in a handler and go on, as Windows Forms does by default on Windows.
+            Application.ThreadException += (sender, e) => new ThreadExceptionDialog(e.Exception).ShowDialog();
             ECATDAQ.ECDAQ_Init(0, ref dwTotalSlaves);
             ECATDAQ.ECDAQ_StartDeviceOpTask(0, 5, 20);
             Application.Run(new Form2(0, 0));   //For simplicity, use device 0 and channel 0 as default, please modify these numbers for your application

@@ -13,6 +13,8 @@ namespace ECDAQ_Motion
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Report an error in a handler and go on, as Windows Forms does by default on Windows.
+            Application.ThreadException += (sender, e) => new ThreadExceptionDialog(e.Exception).ShowDialog();
             Application.Run(new Form1());
         }
     }
