@@ -55,11 +55,12 @@ namespace ECDAQ.Tests
             }
         }
 
-        /// <summary>A left click on a row: the list selects it alone, then raises MouseClick.</summary>
-        public void ClickRow(int index)
+        /// <summary>A left click on a row: the list selects it alone (with Ctrl it toggles the row), then raises MouseClick.</summary>
+        public void ClickRow(int index, bool ctrl = false)
         {
-            List.SelectedItems.Clear();
-            List.Items[index].Selected = true;
+            if (!ctrl)
+                List.SelectedItems.Clear();
+            List.Items[index].Selected = !ctrl || !List.Items[index].Selected;
             var at = List.Items[index].Bounds.Location;
             OnMouseClick.Invoke(List, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X + 5, at.Y + 5, 0) });
         }
@@ -147,6 +148,13 @@ namespace ECDAQ.Tests
                 list.ClickRow(4);
                 Assert.Equal("444", list.Position.Text);
                 Assert.False(list.DoTrigger.Checked);
+
+                list.ClickRow(4, true);
+                Assert.Equal(0, list.List.SelectedItems.Count);
+                Assert.Equal("444", list.Position.Text);
+                list.Position.Text = "555";
+                list.Set();
+                Assert.Equal(new[] { 444, 0 }, Held(4));
             }
         }
 
@@ -169,10 +177,13 @@ namespace ECDAQ.Tests
                 Assert.Equal(new[] { "7", "-54321", "0" }, list.Row(7));
                 Assert.Equal(new[] { -54321, 0 }, Held(7));
 
-                list.Position.Text = "";
-                Assert.Throws<FormatException>(() => list.Set());
-                Assert.Equal(new[] { "7", "-54321", "0" }, list.Row(7));
-                Assert.Equal(new[] { -54321, 0 }, Held(7));
+                foreach (var text in new[] { "", "12a" })
+                {
+                    list.Position.Text = text;
+                    list.Set();
+                    Assert.Equal(new[] { "7", "-54321", "0" }, list.Row(7));
+                    Assert.Equal(new[] { -54321, 0 }, Held(7));
+                }
             }
         }
 

@@ -180,8 +180,10 @@ namespace ECDAQ_209X_ENC
             ushort wTrigEn = 0; 
             ushort wIndex = 0;
             strVal = textCmpPos.Text;
-            // The text must parse as an int before anything is sent to the device.
-            nPos = Convert.ToInt32(strVal);
+            // The text must parse as an int, and a row must be selected, before anything is sent
+            // to the device.
+            if (!Int32.TryParse(strVal, out nPos) || lstV_ArrayData.SelectedItems.Count == 0)
+                return;
             if (chkDoTrig.Checked)
                 wTrigEn = 1;
             else
@@ -276,7 +278,9 @@ namespace ECDAQ_209X_ENC
 
         private void lstV_ArrayData_MouseClick(object sender, MouseEventArgs e)
         {
-            GetCmpPosToWidget(lstV_ArrayData.SelectedItems[0].Index);
+            // A ctrl-click on the selected row leaves nothing selected.
+            if (lstV_ArrayData.SelectedItems.Count > 0)
+                GetCmpPosToWidget(lstV_ArrayData.SelectedItems[0].Index);
         }
          
     }
