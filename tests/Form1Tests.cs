@@ -180,11 +180,19 @@ namespace ECDAQ.Tests
         }
 
         [Fact]
-        public void SingleMoveStopsAtTheTypedPosition()
+        public void SingleMoveStopsAtTheTypedPositionAndRefusesBadText()
         {
             using (var w = new MotionWindow())
             {
                 w.StartAtZero();
+                Ui.Find<CheckBox>(w.Form, "chk_LoopRun").Checked = false;
+                w.Type("text_AxisVel", "-5");
+                w.Click("btn_AxisMoveAbs");
+                w.Type("text_AxisVel", "1000");
+                w.Type("text_AxisPos", "");
+                w.Click("btn_AxisMoveAbs");
+                Ui.Pump(300);
+                Assert.Equal(new[] { "StandStill", "0" }, new[] { w["text_Axis_State"], w["text_Axis_Pos"] });
                 w.Move(3000, 30000, false);
                 Ui.Until(() => w["text_Axis_Pos"] == "3000" && w["text_Axis_State"] == "StandStill", "at 3000");
                 Ui.Pump(300);

@@ -272,7 +272,7 @@ namespace ECATDAQ_Ns
         /// Writes size zero bytes starting at addr. addr must point to at least size writable
         /// bytes, and size is an int, so it cannot be negative.
         /// </summary>
-        [DllImport("kernel32.dll")]
+        [DllImport("kernel32.dll", EntryPoint = "RtlZeroMemory")]
         public static extern void ZeroMemory(IntPtr addr, int size);
 
         /// <summary>

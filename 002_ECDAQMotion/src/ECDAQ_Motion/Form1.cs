@@ -264,9 +264,11 @@ namespace ECDAQ_Motion
             if (!flgStartOP)        //start ECAT Master
             {
                 wRetVal = ECATDAQ.ECDAQ_Init(wAdaptId, ref wTotalSlaves);
+                sDeviceInfo = new ECATDAQ.ECDAQ_DEVICE_INFO[wTotalSlaves];
                 if (wRetVal == 0)
                 {
                     LogMessage("Detect " + wTotalSlaves + " slaves connected to selected adapter:");
+                    DevDrvNum = 0;
                     for (UInt16 i = 0; i < wTotalSlaves; i++)
                     {
                         wRetVal = ECATDAQ.ECDAQ_GetDeviceName(i, byDeviceName);
@@ -350,6 +352,7 @@ namespace ECDAQ_Motion
                     flgServoOn = false;
                     WidgetCtrl(false);
                     LogMessage("ECDAQ_StartDeviceOpTask error: " + wRetVal);
+                    ECATDAQ.ECDAQ_Close();
                     cmb_Adpater.Enabled = true;
                     btn_ReScan.Enabled = true;
                     btn_Start.Text = "Start";
@@ -600,14 +603,19 @@ namespace ECDAQ_Motion
         private void btn_AxisMoveAbs_Click(object sender, EventArgs e)
         {
             int iRetVal = 0;
+            UInt32 dwVelIn, dwAccIn, dwDecIn;
+            int iPosIn;
 
-            // Non-numeric or out-of-range text throws FormatException or OverflowException here,
-            // before any move is sent. A negative velocity, acceleration or deceleration is out of
-            // range for UInt32.
-            dwVel = Convert.ToUInt32(text_AxisVel.Text);
-            dwAcc = Convert.ToUInt32(text_AxisAcc.Text);
-            dwDec = Convert.ToUInt32(text_AxisDec.Text);
-            iEndPos = Convert.ToInt32(text_AxisPos.Text);
+            // Non-numeric or out-of-range text is refused before any move is sent, and the values
+            // of a running loop stay as they are. A negative velocity, acceleration or deceleration
+            // is out of range for UInt32.
+            if (!UInt32.TryParse(text_AxisVel.Text, out dwVelIn) || !UInt32.TryParse(text_AxisAcc.Text, out dwAccIn)
+                || !UInt32.TryParse(text_AxisDec.Text, out dwDecIn) || !Int32.TryParse(text_AxisPos.Text, out iPosIn))
+                return;
+            dwVel = dwVelIn;
+            dwAcc = dwAccIn;
+            dwDec = dwDecIn;
+            iEndPos = iPosIn;
             // The values are kept in fields so that timer1_Tick reuses them for every loop leg.
             if (chk_LoopRun.Checked)
             {
