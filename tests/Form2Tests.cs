@@ -150,7 +150,7 @@ namespace ECDAQ.Tests
                 Assert.False(list.DoTrigger.Checked);
 
                 list.ClickRow(4, true);
-                Assert.Equal(0, list.List.SelectedItems.Count);
+                Assert.Empty(list.List.SelectedItems);
                 Assert.Equal("444", list.Position.Text);
                 list.Position.Text = "555";
                 list.Set();
