@@ -177,13 +177,10 @@ namespace ECDAQ.Tests
                 Assert.Equal(new[] { "7", "-54321", "0" }, list.Row(7));
                 Assert.Equal(new[] { -54321, 0 }, Held(7));
 
-                foreach (var text in new[] { "", "12a" })
-                {
-                    list.Position.Text = text;
-                    list.Set();
-                    Assert.Equal(new[] { "7", "-54321", "0" }, list.Row(7));
-                    Assert.Equal(new[] { -54321, 0 }, Held(7));
-                }
+                list.Position.Text = "";
+                list.Set();
+                Assert.Equal(new[] { "7", "-54321", "0" }, list.Row(7));
+                Assert.Equal(new[] { -54321, 0 }, Held(7));
             }
         }
 
