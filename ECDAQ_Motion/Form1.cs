@@ -89,19 +89,19 @@ namespace ECDAQ_Motion
         {
             switch (AxisState)
             {
-                case 0:
+                case ECATDAQ.MC_AS_DISABLED:
                     return "Disabled";
-                case 1:
+                case ECATDAQ.MC_AS_STANDSTILL:
                     return "StandStill";
-                case 2:
+                case ECATDAQ.MC_AS_ERRORSTOP:
                     return "ErrorStop";
-                case 3:
+                case ECATDAQ.MC_AS_STOPPING:
                     return "Stopping";
-                case 4:
+                case ECATDAQ.MC_AS_HOMING:
                     return "Homing";
-                case 5:
+                case ECATDAQ.MC_AS_DISCRETEMOTION:
                     return "DiscMotion";
-                case 6:
+                case ECATDAQ.MC_AS_CONTINUOUSMOTION:
                     return "ContMotion";
                 default:
                     return "Invalid";
@@ -121,88 +121,88 @@ namespace ECDAQ_Motion
             switch (ErrCode)
             {
                 //ECATDAQ SDK Part
-                case 0:
+                case ECATDAQ.ECDAQ_NoErr:
                     return "mo error";
-                case 1:
+                case ECATDAQ.ECDAQ_GetDllVerErr:
                     return "failed to get ECATDAQ SDK Version";
-                case 2:
+                case ECATDAQ.ECDAQ_ExceedDeviceNumber:
                     return "device number exceeds connected slave count";
-                case 3:
+                case ECATDAQ.ECDAQ_ExceedAdapterNumber:
                     return "network adapter number exceeds installed adapter count";
-                case 4:
+                case ECATDAQ.ECDAQ_FindDeviceErr:
                     return "failed to find device, no EtherCAT slave detected";
-                case 5:
+                case ECATDAQ.ECDAQ_NoSocketConnect:
                     return "NIC initialization failure, no device connected";
-                case 6:
+                case ECATDAQ.ECDAQ_FindAdapterErr:
                     return "failed to find network adapter, no adapter installed";
-                case 7:
+                case ECATDAQ.ECDAQ_CreateThreadErr:
                     return "failed to create thread";
-                case 9:
+                case ECATDAQ.ECDAQ_StateErr:
                     return "not all slaves are in state OPERATIONAL";
-                case 10:
+                case ECATDAQ.ECDAQ_UnSupportedMaster:
                     return "ECATDAQ SDK does not support current PC platform";
 
-                case 51:
+                case ECATDAQ.ECDAQ_ADAPTER_NOT_OPEN:
                     return "network adapter is not open";
-                case 52:
+                case ECATDAQ.ECDAQ_ADAPTER_ALREADY_OPENED:
                     return "network adapter is already opened";
-                case 53:
+                case ECATDAQ.ECDAQ_INVALID_ADAPTER:
                     return "invalid adapter number";
-                case 54:
+                case ECATDAQ.ECDAQ_INVALID_SLAVE:
                     return "invalid slave number";
-                case 56:
+                case ECATDAQ.ECDAQ_WRONG_PARAMETER:
                     return "wrong parameter";
-                case 57:
+                case ECATDAQ.ECDAQ_WRONG_STATE_MACHINE:
                     return "master is not in state OPERATIONAL";
-                case 58:
+                case ECATDAQ.ECDAQ_WRONG_SLAVE_TYPE:
                     return "wrong slave type";
-                case 59:
+                case ECATDAQ.ECDAQ_OPEN_FILE_FAILED:
                     return "open file failed";
-                case 60:
+                case ECATDAQ.ECDAQ_INCORRECT_FILE_SIZE:
                     return "incorrect file size";
-                case 61:
+                case ECATDAQ.ECDAQ_WORKING_COUNTER:
                     return "working counter mismatch";
-                case 62:
+                case ECATDAQ.ECDAQ_SDO_NO_RESPONSE:
                     return "sdo access no response";
-                case 63:
+                case ECATDAQ.ECDAQ_SDO_ACCESS_FAILED:
                     return "sdo access failed";
-                case 100:
+                case ECATDAQ.ECDAQ_ERR_MC_DRIVER_FAULT:
                     return "driver fault";
-                case 101:
+                case ECATDAQ.ECDAQ_ERR_MC_HOMING:
                     return "axis homing error";
 
                 //ECATDAQ Motion Library Part
-                case -101:
+                case ECATDAQ.ECDAQ_209X_AXIS_BUSY:
                     return "axis busy";
-                case -102:
+                case ECATDAQ.ECDAQ_209X_AXIS_NOT_READY:
                     return "axis not ready";
-                case -103:
+                case ECATDAQ.ECDAQ_209X_AXIS_ERROR:
                     return "axis error";
-                case -104:
+                case ECATDAQ.ECDAQ_209X_INVALID_AXIS_STATE:
                     return "invalid axis state";
-                case -105:
+                case ECATDAQ.ECDAQ_209X_GET_INVALID_SDO_VALUE:
                     return "get invalid sdo value";
-                case -106:
+                case ECATDAQ.ECDAQ_209X_SET_INVALID_SDO_VALUE:
                     return "set invalid sdo value";
-                case -107:
+                case ECATDAQ.ECDAQ_209X_SET_INVALID_AXIS_NO:
                     return "set invalid axisno";
-                case -108:
+                case ECATDAQ.ECDAQ_209X_SET_PREOP_TIMEOUT:
                     return "set pre-op timeout";
-                case -109:
+                case ECATDAQ.ECDAQ_209X_SET_OP_TIMEOUT:
                     return "set op timeout";
-                case -110:
+                case ECATDAQ.ECDAQ_209X_SAVE_INTER_EEP_FAILED:
                     return "save internal EEPROM failed";
-                case -111:
+                case ECATDAQ.ECDAQ_209X_SAVE_INTER_EEP_CNT_ERR:
                     return "save internal EEPROM counter error";
-                case -112:
+                case ECATDAQ.ECDAQ_209X_SET_SDO_FAILED:
                     return "set sdo failed";
-                case -113:
+                case ECATDAQ.ECDAQ_209X_SET_INVALID_PARAMETER:
                     return "set invalid parameter";
-                case -114:
+                case ECATDAQ.ECDAQ_209X_HOME_METHOD_NOT_SUPPORT:
                     return "home method not support";
-                case -201:
+                case ECATDAQ.ECDAQ_402_INVALID_AXIS_STATE:
                     return "invalid axis state";
-                case -255:
+                case ECATDAQ.ECDAQ_209X_BUSY_SETTING_INITIAL_CFG:
                     return "busy in setting initial configuration";
 
                 default:
@@ -273,7 +273,7 @@ namespace ECDAQ_Motion
                     {
                         wRetVal = ECATDAQ.ECDAQ_GetDeviceName(i, byDeviceName);
                         wRetVal = ECATDAQ.ECDAQ_GetDeviceInfo(i, ref sDeviceInfo[i]);
-                        if (sDeviceInfo[i].dwVendorID == 4801360u)
+                        if (sDeviceInfo[i].dwVendorID == ECATDAQ.ECMST_VID_LANNOTRA)
                         {
                             LogMessage("slave_" + i + ", " + System.Text.Encoding.ASCII.GetString(byDeviceName));
                         }
@@ -282,11 +282,11 @@ namespace ECDAQ_Motion
                             LogMessage("slave_" + i + ", " + System.Text.Encoding.ASCII.GetString(byDeviceName) + ", "
                                 + sDeviceInfo[i].dwVendorID.ToString("X") + ", " + sDeviceInfo[i].dwProductID.ToString("X"));
                         }
-                        if (((sDeviceInfo[i].dwProductID == 2134355u)
-                             || (sDeviceInfo[i].dwProductID == 2135123u)
-                             || (sDeviceInfo[i].dwProductID == 546456659u)
-                             || (sDeviceInfo[i].dwProductID == 546587731u)
-                             || (sDeviceInfo[i].dwProductID == 2135120u)))
+                        if (((sDeviceInfo[i].dwProductID == ECATDAQ.ECMST_SID_ECAT_2091S)
+                             || (sDeviceInfo[i].dwProductID == ECATDAQ.ECMST_SID_ECAT_2094S)
+                             || (sDeviceInfo[i].dwProductID == ECATDAQ.ECMST_SID_ECAT_2092DS)
+                             || (sDeviceInfo[i].dwProductID == ECATDAQ.ECMST_SID_ECAT_2094DS)
+                             || (sDeviceInfo[i].dwProductID == ECATDAQ.ECMST_SID_ECAT_2094P)))
                         {
                             // Only the first matching drive is used; later matches are listed but
                             // skipped.
@@ -296,7 +296,7 @@ namespace ECDAQ_Motion
                             DevDrvNum++;
                             wAxisNo = 0;
                         }
-                        else if ((sDeviceInfo[i].dwVendorID == 1468u)
+                        else if ((sDeviceInfo[i].dwVendorID == ECATDAQ.ECMST_VENDOR_SHIHLIN)
                                 && (sDeviceInfo[i].dwProductID == 1u))
                         {
                             if (DevDrvNum > 0)
@@ -322,7 +322,7 @@ namespace ECDAQ_Motion
                         {
                             wRetVal = ECATDAQ.ECDAQ_GetDeviceName(i, byDeviceName);
                             wRetVal = ECATDAQ.ECDAQ_GetDeviceInfo(i, ref sDeviceInfo[i]);
-                            if (sDeviceInfo[i].dwVendorID == 4801360u)
+                            if (sDeviceInfo[i].dwVendorID == ECATDAQ.ECMST_VID_LANNOTRA)
                             {
                                 LogMessage("slave_" + i + ", " + System.Text.Encoding.ASCII.GetString(byDeviceName));
                             }
@@ -409,22 +409,22 @@ namespace ECDAQ_Motion
                 {
                     switch (dwNetState)
                     {
-                        case 0x00://EC_STATE_NONE = 0x00
+                        case ECATDAQ.ECMST_SM_IDLE:
                             text_AlStates.Text = "IDLE";
                             break;
-                        case 0x01://EC_STATE_INIT  = 0x01
+                        case ECATDAQ.ECMST_SM_INIT:
                             text_AlStates.Text = "INIT";
                             break;
-                        case 0x02://EC_STATE_PRE_OP = 0x02
+                        case ECATDAQ.ECMST_SM_PRE_OP:
                             text_AlStates.Text = "PRE_OP";
                             break;
-                        case 0x03://EC_STATE_BOOT = 0x03
+                        case ECATDAQ.ECMST_SM_BOOT:
                             text_AlStates.Text = "BOOT";
                             break;
-                        case 0x04://EC_STATE_SAFE_OP = 0x04
+                        case ECATDAQ.ECMST_SM_SAFE_OP:
                             text_AlStates.Text = "SAFE_OP";
                             break;
-                        case 0x08://EC_STATE_OPERATIONAL = 0x08
+                        case ECATDAQ.ECMST_SM_OPERATIONAL:
                             text_AlStates.Text = "OP";
                             break;
                         default:
@@ -449,7 +449,7 @@ namespace ECDAQ_Motion
                 // Servo-on is tried on every tick while the network is in OP (0x08) and the servo
                 // is not yet on. A failed attempt is retried on the next tick, and the motion
                 // buttons are enabled only after a success.
-                if ((dwNetState == 0x08) && (flgServoOn == false))
+                if ((dwNetState == ECATDAQ.ECMST_SM_OPERATIONAL) && (flgServoOn == false))
                 {
                     wRetVal = ECATDAQ.ECDAQ_MC_SetAxisServoON(SlaveNo, wAxisNo, 1);
                     if (wRetVal == 0)
@@ -482,7 +482,7 @@ namespace ECDAQ_Motion
                     text_Axis_Vel.Text = "";
 
                 //Get error massages
-                if (AxisState == 0x02)   //ERROR_STOP state
+                if (AxisState == ECATDAQ.MC_AS_ERRORSTOP)
                 {
                     wRetVal = ECATDAQ.ECDAQ_MC_GetAxisLastError(SlaveNo, wAxisNo, ref iEcatErr);
                     if (wRetVal == 0)
@@ -494,7 +494,7 @@ namespace ECDAQ_Motion
                             // For code 100 the drive's own error number is logged instead of a
                             // text. flgErr is set only if that read succeeds, so a failed read is
                             // retried on the next tick.
-                            if (iEcatErr == 100)    //if drive fail
+                            if (iEcatErr == ECATDAQ.ECDAQ_ERR_MC_DRIVER_FAULT)
                             {
                                 wRetVal = ECATDAQ.ECDAQ_MC_GetAxisDriverError(SlaveNo, wAxisNo, ref usDrvErr);
                                 if (wRetVal == 0)
@@ -540,7 +540,7 @@ namespace ECDAQ_Motion
                     // The loop advances only on the edge from DiscMotion (5) to StandStill (1), so
                     // each finished leg starts exactly one new move. While the axis rests in
                     // StandStill, PrevState is already 1 and nothing is resent.
-                    if ((PrevState == 0x05) && (AxisState == 0x01))     //previous MotState is DiscMotion, current MotState is StandStill
+                    if ((PrevState == ECATDAQ.MC_AS_DISCRETEMOTION) && (AxisState == ECATDAQ.MC_AS_STANDSTILL))
                     {
                         // flgLoopDir true means the leg just finished went to iEndPos, so the next
                         // leg returns to iStartPos. Example: start 0, end 102400 gives 0→102400
