@@ -138,7 +138,7 @@ namespace ECDAQ_209X_ENC
             ushort wTrigEn = 0;
             // Only the first page of 16 entries is read here. Other rows stay blank until
             // scrolling brings them into view, and a failed read also leaves its row blank.
-            for (ushort i = 0; i < ((ushort)16); i++)
+            for (ushort i = 0; i < 16; i++)
             {
                 wRes = ECATDAQ_Ns.ECATDAQ.ECDAQ_GetArrCmpPosTrigger(DeviceNo, wChNo, i, ref nCmpData, ref wTrigEn);
                 if (wRes == 0)
@@ -149,7 +149,7 @@ namespace ECDAQ_209X_ENC
                     lstV_ArrayData.Items[i].SubItems[2].Text = strVal;  
                 }
             }
-            lstV_ArrayData.Items[((ushort)0)].Selected = true;
+            lstV_ArrayData.Items[0].Selected = true;
 
             GetCmpPosToWidget(0);
             Variables.vScrollPos = 0;
@@ -195,7 +195,6 @@ namespace ECDAQ_209X_ENC
             if (wError == 0)
             {
                 lstV_ArrayData.Items[wIndex].SubItems[1].Text = strVal;
-                strVal = wTrigEn.ToString("D");
                 if (wTrigEn == 1)
                     lstV_ArrayData.Items[wIndex].SubItems[2].Text = "1";
                 else
