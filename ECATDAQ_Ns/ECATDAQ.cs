@@ -312,7 +312,7 @@ namespace ECATDAQ_Ns
             [MarshalAs(UnmanagedType.LPArray)] byte[] szModelName);
         
         /// <summary>
-        /// The parameter name shadows the static sDevInfo field. Passing ECDAQ.sDevInfo here writes
+        /// The parameter name shadows the static sDevInfo field. Passing ECATDAQ.sDevInfo here writes
         /// into that one shared static instance, so concurrent callers overwrite each other's
         /// results.
         /// </summary>
